@@ -213,9 +213,9 @@ public class Crowd : MonoBehaviour
     public void CrowdDead()
     {
 
-        // Only iswalking is cleared, so a running civilian keeps moving along its route after
-        // death.
+        // Clearing both flags stops a walking or running civilian where it dies.
         iswalking = false;
+        isRunning = false;
         blood.SetActive(true);
         // CrowdState values used here: 1 walk, 2 run, 3 dead.
         anim.SetInteger("CrowdState", 3);

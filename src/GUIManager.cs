@@ -117,9 +117,8 @@ public class GUIManager : MonoBehaviour
 
     protected void Start()
     {
-        // Slot1 is overwritten with scene 3 on every start, so a save in slot 1 does not survive a
-        // scene load.
-        PlayerPrefs.SetInt("Slot1",3);
+        // Slot1 holds scene 3 until a game is saved there.
+        PlayerPrefs.SetInt("Slot1",PlayerPrefs.GetInt("Slot1",3));
         
 
         // Defaults to 3 unlocked levels when nothing is stored.
@@ -471,7 +470,10 @@ public class GUIManager : MonoBehaviour
     }
     public void ShowAd()
     {
-        
+        if (PlayerPrefs.GetInt("noads", 0) == 0)
+        {
+            AdsManager.Instance.ShowUnityAdmob();
+        }
     }
 
     public void GameOver()
@@ -642,6 +644,7 @@ public class GUIManager : MonoBehaviour
         else if (Input.GetKeyDown(KeyCode.Escape) && (GameManager.Instance.mainstate == GameManager.MainStates.QUIT))
         {
             GameManager.Instance.mainstate = GameManager.MainStates.MENU;
+            quitObj.SetActive(false);
         }
         else if (Input.GetKeyDown(KeyCode.Escape) && GameManager.Instance.mainstate == GameManager.MainStates.GAME)
         {
