@@ -98,7 +98,8 @@ public static class Host
         energymenager energy = Object.FindObjectOfType<energymenager>();
         if (energy != null)
         {
-            Console.WriteLine("energy " + energy.playerenergy + ", kits " + energy.HealthKits + ", field of view " + Object.FindObjectOfType<Camera>().fieldOfView);
+            Console.WriteLine("energy " + energy.playerenergy + ", kits " + energy.HealthKits + ", field of view " + Object.FindObjectOfType<Camera>().fieldOfView
+                + ", gun " + GunHanddle.instance.guns.First(g => g.activeSelf).name);
         }
         foreach (Enemies soldier in Object.FindObjectsOfType<Enemies>())
         {
