@@ -84,9 +84,9 @@ public static class Host
     {
         GUIManager gui = GUIManager.Instance;
         Console.WriteLine("state " + GameManager.Instance.mainstate + ", timeScale " + Time.timeScale + ", scene " + Application.loadedLevel);
-        FieldInfo[] fields = typeof(GUIManager).GetFields();
-        Console.WriteLine("shown: " + string.Join(", ", fields.Select(f => f.GetValue(gui)).OfType<GameObject>().Where(g => g.activeSelf).Select(g => g.name)));
-        foreach (Text text in fields.Select(f => f.GetValue(gui)).OfType<Text>().Where(t => t.text != ""))
+        object[] parts = typeof(GUIManager).GetFields().Select(f => f.GetValue(gui)).ToArray();
+        Console.WriteLine("shown: " + string.Join(", ", parts.OfType<GameObject>().Where(g => g.activeSelf).Select(g => g.name)));
+        foreach (Text text in parts.OfType<Text>().Where(t => t.text != ""))
         {
             Console.WriteLine(text.name + ": " + text.text);
         }
