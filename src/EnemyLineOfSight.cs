@@ -22,9 +22,9 @@ public class EnemyLineOfSight : MonoBehaviour {
             {
                 // Range is 80 units. If the ray hits nothing, timeStep stays at or below zero, so
                 // the cast repeats every frame.
-                if (Physics.Raycast(transform.position, Target.localPosition - transform.position, out hit, 80f))
+                if (Physics.Raycast(transform.position, Target.position - transform.position, out hit, 80f))
                 {
-                    Debug.DrawRay(transform.position, Target.localPosition - transform.position, Color.yellow);
+                    Debug.DrawRay(transform.position, Target.position - transform.position, Color.yellow);
                     print("There is something in front of the object!");
 
                     Debug.Log(hit.collider.name);

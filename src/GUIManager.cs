@@ -450,10 +450,9 @@ public class GUIManager : MonoBehaviour
         SoundManager.Instance.m1[1].Play();
         GameManager.Instance.mainstate = GameManager.MainStates.GAME;
         Time.timeScale = 1.0f; 
-        // Mutes whichever AudioSource FindObjectOfType returns first, which depends on scene order
-        // rather than a fixed source.
+        // Unmutes whichever AudioSource FindObjectOfType returns first, the one OnPause muted.
         AudioSource mainMusic = FindObjectOfType<AudioSource>();
-        mainMusic.mute = true;
+        mainMusic.mute = false;
         StopScene = false;
     }
 
@@ -515,8 +514,11 @@ public class GUIManager : MonoBehaviour
         StopScene = true;
        
 
-        // Every completion unlocks one more level, even when replaying an already completed one.
-        Levels++;
+        // Only completing the last unlocked level unlocks one more; a replay unlocks nothing.
+        if (Application.loadedLevel >= Levels)
+        {
+            Levels++;
+        }
        
         // Saves remaining kits for the next mission.
         PlayerPrefs.SetInt("Kits", energymenager.Instance.HealthKits);
@@ -654,7 +656,8 @@ public class GUIManager : MonoBehaviour
         }
         else if (Input.GetKeyDown(KeyCode.Escape) && (GameManager.Instance.mainstate == GameManager.MainStates.OPTIONS))
         {
-            GameManager.Instance.mainstate = GameManager.MainStates.MENU;
+            // As BackTOMenu: the menu in scenes 1 and 2, the pause panel in a mission.
+            GameManager.Instance.mainstate = (Application.loadedLevel == 1 || Application.loadedLevel == 2) ? GameManager.MainStates.MENU : GameManager.MainStates.PAUSE;
         }
         else if (Input.GetKeyDown(KeyCode.Escape) && (GameManager.Instance.mainstate == GameManager.MainStates.LOAD))
         {

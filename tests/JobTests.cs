@@ -59,6 +59,10 @@ public class JobTests
         Assert.True(Gui.TiltButton.activeSelf);
         Type("click BackinGame");
         Assert.True(Gui.gameHUDObj.activeSelf);
+        // Opened from the pause panel, Escape goes back to it.
+        Mission("key Escape", "click OnOptions", "key Escape");
+        Assert.True(Gui.pauseObj.activeSelf);
+        Assert.False(Gui.mainMenuObj.activeSelf);
     }
 
     [Fact]
@@ -112,6 +116,13 @@ public class JobTests
         Assert.False(Gui.right.activeSelf);
         Type("wait 0.6");
         Assert.False(Gui.left.activeSelf);
+        // The same with the player's camera under a rig that stands elsewhere.
+        Mission();
+        GameObject rig = new GameObject("Rig");
+        rig.transform.position = new Vector3(0, 0, -5);
+        GameObject.FindGameObjectWithTag("Player").transform.parent = rig.transform;
+        Type("aim Soldier2", "click onShoot", "wait 2");
+        Assert.Equal(90, energymenager.Instance.playerenergy);
     }
 
     [Fact]
