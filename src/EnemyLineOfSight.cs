@@ -15,7 +15,7 @@ public class EnemyLineOfSight : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         // Needs a parent with an Enemies component. Nothing runs once that enemy is dead.
-        if (this.gameObject.transform.parent.GetComponent<Enemies>().IsDead == false)
+        if (transform.parent.GetComponent<Enemies>().IsDead == false)
         {
             timeStep -= Time.deltaTime;
             if (timeStep <= 0)
@@ -30,13 +30,13 @@ public class EnemyLineOfSight : MonoBehaviour {
                     Debug.Log(hit.collider.name);
                     if (hit.collider.tag == "Player")
                     {
-                        this.gameObject.transform.parent.GetComponent<Enemies>().Shoot();
+                        transform.parent.GetComponent<Enemies>().Shoot();
 
                         missedShotCount = 0;
                         // Uses the first Camera found. The enemy's screen x decides the hit side;
                         // exactly at centre flags neither side.
-                        Camera cam = (Camera)FindObjectOfType(typeof(Camera));
-                        Vector2 pos = cam.GetComponent<Camera>().WorldToScreenPoint(transform.position);
+                        Camera cam = FindObjectOfType<Camera>();
+                        Vector2 pos = cam.WorldToScreenPoint(transform.position);
                         Debug.Log(" Point of [player on screen " + pos);
                         if ((Screen.width / 2) - pos.x > 0)
                         {
@@ -58,8 +58,8 @@ public class EnemyLineOfSight : MonoBehaviour {
                         // walk again and switch off this script.
                         if (missedShotCount >= 7)
                         {
-                            this.gameObject.transform.parent.GetComponent<Enemies>().ResumeWalk();
-                            this.gameObject.GetComponent<EnemyLineOfSight>().enabled = false;
+                            transform.parent.GetComponent<Enemies>().ResumeWalk();
+                            enabled = false;
                             missedShotCount = 0;
                         }
 

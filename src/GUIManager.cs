@@ -451,8 +451,7 @@ public class GUIManager : MonoBehaviour
         GameManager.Instance.mainstate = GameManager.MainStates.GAME;
         Time.timeScale = 1.0f; 
         // Unmutes whichever AudioSource FindObjectOfType returns first, the one OnPause muted.
-        AudioSource mainMusic = FindObjectOfType<AudioSource>();
-        mainMusic.mute = false;
+        FindObjectOfType<AudioSource>().mute = false;
         StopScene = false;
     }
 
@@ -465,7 +464,7 @@ public class GUIManager : MonoBehaviour
         GameManager.Instance.mainstate = GameManager.MainStates.PAUSE;
         // Freezing time also freezes Invoke timers and DisableWithTime countdowns until resume.
         Time.timeScale = 0.0f;
-        FindObjectOfType<AudioSource >().GetComponent<AudioSource >().mute = true;
+        FindObjectOfType<AudioSource>().mute = true;
     }
     public void ShowAd()
     {
@@ -505,7 +504,7 @@ public class GUIManager : MonoBehaviour
     {
         
         // Resets the joystick so a held stick does not carry into the next mission.
-        joystick.gameObject.GetComponent<CnControls.SimpleJoystick >().ResetVal();
+        joystick.GetComponent<CnControls.SimpleJoystick>().ResetVal();
         SoundManager.Instance.m1[1].Pause();
         SoundManager.Instance.m1[0].Play();
         SoundManager.Instance.s1[2].Pause();

@@ -104,9 +104,7 @@ namespace UnityEngine
 
         static IEnumerable<Component> Live => Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components);
 
-        public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
-
-        public static Object FindObjectOfType(Type type) => Live.FirstOrDefault(type.IsInstanceOfType);
+        public static T FindObjectOfType<T>() where T : Object => Live.OfType<T>().FirstOrDefault();
 
         public static T[] FindObjectsOfType<T>() where T : Object => Live.OfType<T>().ToArray();
     }
@@ -124,7 +122,6 @@ namespace UnityEngine
         }
 
         public Transform transform { get; }
-        public GameObject gameObject => this;
         public bool activeSelf { get; private set; } = true;
         public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
