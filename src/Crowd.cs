@@ -102,9 +102,9 @@ public class Crowd : MonoBehaviour
             }
             else if (pD == true)
             {
-                Vector3 posToLookAtC = pointd.transform.position;
-                Quaternion wantedRotationC = Quaternion.LookRotation(posToLookAtC - transform.position, Vector3.up);
-                transform.rotation = Quaternion.Slerp(transform.rotation, wantedRotationC, Time.deltaTime * smooth);
+                Vector3 posToLookAtD = pointd.transform.position;
+                Quaternion wantedRotationD = Quaternion.LookRotation(posToLookAtD - transform.position, Vector3.up);
+                transform.rotation = Quaternion.Slerp(transform.rotation, wantedRotationD, Time.deltaTime * smooth);
                 transform.position = Vector3.MoveTowards(transform.position, pointd.transform.position, Time.deltaTime * speed);
             }
 
