@@ -8,18 +8,18 @@ public class DisableWithTime : MonoBehaviour
 {
 
     public float timeToDisable;
-    float timeTemp;
+    float timeLeft;
 
     // Use this for initialization
     protected void Start()
     {
-        timeTemp = timeToDisable;
+        timeLeft = timeToDisable;
     }
 
     protected void OnEnable()
     {
         // Resetting here lets a pooled object be re-enabled and run the full timeout again.
-        timeTemp = timeToDisable;
+        timeLeft = timeToDisable;
     }
 
     // Update is called once per frame
@@ -28,8 +28,8 @@ public class DisableWithTime : MonoBehaviour
 
         // Uses scaled time, so the countdown freezes while Time.timeScale is 0 during pause or
         // game over.
-        timeTemp -= Time.deltaTime;
-        if (timeTemp < 0)
+        timeLeft -= Time.deltaTime;
+        if (timeLeft < 0)
         {
             gameObject.SetActive(false);
         }
