@@ -32,7 +32,7 @@ public class yooeffect1 : MonoBehaviour {
 
 	void OnDisable(){
 		// Always resets to unit scale.
-		noaddbtn.transform.localScale = new Vector3(1,1,1);
+		noaddbtn.transform.localScale = Vector3.one;
 	}
 
 }
