@@ -68,8 +68,7 @@ public class Crowd : MonoBehaviour
     }
     protected void Update()
     {
-        // A civilian that is neither walking nor running stays still, as does one whose iswalking
-        // flag was cleared by CrowdDead.
+        // A civilian that is neither walking nor running stays still; CrowdDead clears both flags.
         if (iswalking || isRunning)
         {
             if (pA == true)
@@ -122,9 +121,8 @@ public class Crowd : MonoBehaviour
                             if (transform.position.z >= pointa.transform.position.z -1)
                             {
                                 // Reaching A advances the target to B; the checks run in A, B, C,
-                                // D order, so one frame can advance only one step because the next
-                                // check reads the freshly set flag only if its own box is also
-                                // hit.
+                                // D order, so one frame advances further only when the civilian
+                                // also stands in the next waypoint's box.
                                 pB = true;
                                 pA = false; pC = false; pD = false;
                             }
